@@ -5,9 +5,11 @@ using UnityEngine.UI;
 public class RisingText : MonoBehaviour {
 
     public Color color = Color.white;
-    Vector3 crds_delta;
+    // Without setup the text rises 1 unit per second, and a rate of 0.3 fades alpha from 1 to 0 in
+    // about 3.3 s.
+    Vector3 crds_delta = new Vector3(0.0f, 1, 0.0f);
     float alpha;
-    float life_loss;
+    float life_loss = 0.3f;
     Camera cam;
 
     // Use this for initialization
@@ -22,10 +24,6 @@ public class RisingText : MonoBehaviour {
     void Start () {
         alpha = 1.0f;
         cam = GameObject.Find("Main Camera").GetComponent<Camera>();
-        // Start overwrites the values from setup. A rate of 0.3 fades alpha from 1 to 0 in about
-        // 3.3 s, rising 1 unit per second.
-        crds_delta = new Vector3(0.0f, 1, 0.0f);
-        life_loss = 0.3f;
     }
 
     // Update is called once per frame

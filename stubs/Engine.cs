@@ -145,7 +145,10 @@ namespace UnityEngine
             var copy = (Component)MemberwiseClone();
             copy.gameObject = obj;
             if (copy is MonoBehaviour b)
+            {
                 b.routines = new List<MonoBehaviour.Routine>();
+                b.started = b.enabledNow = false;
+            }
             return copy;
         }
     }

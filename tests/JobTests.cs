@@ -211,15 +211,19 @@ public class JobTests
     }
 
     [Fact]
-    public void Rule_a_price_above_the_coins_buys_nothing_and_the_rising_text_floats_up_and_fades()
+    public void Rule_a_price_above_the_coins_buys_nothing_and_the_rising_text_floats_up_and_fades_as_set_up()
     {
         Launch();
         Play("tap balloon_Choice", "tap ShowRewardedAd", "tap Balloons3", "tap video_Check");
         Assert.Equal((500, 1), (Coins, PlayerPrefs.GetInt(GameManager.All_Game3)));
         var rising = GameObject.Find("Rising(Clone)");
+        var set = (GameObject)UnityEngine.Object.Instantiate(rising, Vector3.zero, Quaternion.identity);
+        set.GetComponent<RisingText>().setup(10, 2f, 2f);
         Play("wait 1");
         Assert.InRange(rising.transform.position.y, -0.1f, 0.1f);
         Assert.InRange(rising.GetComponent<Renderer>().material.color.a, 0.6f, 0.8f);
+        Assert.InRange(set.transform.position.y, 1.9f, 2.1f);
+        Assert.InRange(set.GetComponent<Renderer>().material.color.a, 0.4f, 0.6f);
         Play("wait 2.5");
         Assert.Null(GameObject.Find("Rising(Clone)"));
     }
