@@ -20,41 +20,41 @@ public class Balloons : MonoBehaviour
         Advertisement.Initialize("YOUR_GAME_ID", false);
 
         print("Other Object touch You Lose" + gameObject.name);
-        // SelectedGUNNumber must stay within 0..8 and the sprite array must hold at least nine
+        // SelectedBalloonNumber must stay within 0..8 and the sprite array must hold at least nine
         // entries; any other value leaves the prefab's sprite.
-        if(GameManager.SelectedGUNNumber==0)
+        if(GameManager.SelectedBalloonNumber==0)
         { 
         GetComponent<SpriteRenderer>().sprite = balloons[0];
         }
-        if (GameManager.SelectedGUNNumber == 1)
+        if (GameManager.SelectedBalloonNumber == 1)
         {
             GetComponent<SpriteRenderer>().sprite = balloons[1];
         }
-        if (GameManager.SelectedGUNNumber == 2)
+        if (GameManager.SelectedBalloonNumber == 2)
         {
             GetComponent<SpriteRenderer>().sprite = balloons[2];
         }
-        if (GameManager.SelectedGUNNumber == 3)
+        if (GameManager.SelectedBalloonNumber == 3)
         {
             GetComponent<SpriteRenderer>().sprite = balloons[3];
         }
-        if (GameManager.SelectedGUNNumber == 4)
+        if (GameManager.SelectedBalloonNumber == 4)
         {
             GetComponent<SpriteRenderer>().sprite = balloons[4];
         }
-        if (GameManager.SelectedGUNNumber == 5)
+        if (GameManager.SelectedBalloonNumber == 5)
         {
             GetComponent<SpriteRenderer>().sprite = balloons[5];
         }
-        if (GameManager.SelectedGUNNumber == 6)
+        if (GameManager.SelectedBalloonNumber == 6)
         {
             GetComponent<SpriteRenderer>().sprite = balloons[6];
         }
-        if (GameManager.SelectedGUNNumber == 7)
+        if (GameManager.SelectedBalloonNumber == 7)
         {
             GetComponent<SpriteRenderer>().sprite = balloons[7];
         }
-        if (GameManager.SelectedGUNNumber == 8)
+        if (GameManager.SelectedBalloonNumber == 8)
         {
             GetComponent<SpriteRenderer>().sprite = balloons[8];
         }

@@ -27,7 +27,7 @@ public class GameManager : MonoBehaviour
 	public static string All_game7=Gamerate+ "game_all_7";
 	public static string All_game8=Gamerate+ "game_all_8";
 	public static string All_game9=Gamerate+ "game_all_9";
-	public static int SelectedGUNNumber= 0;
+	public static int SelectedBalloonNumber= 0;
 	public static string TotalCoin = Gamerate + "balloons_Go_UP_Total coin Strore";
 	void Start()
 	{

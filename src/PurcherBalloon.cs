@@ -124,7 +124,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         // The selected index is balloon number minus one, e.g. Balloons_Selected_5 stores 4, and
         // Balloons.Start uses it to index its sprite array.
-        GameManager.SelectedGUNNumber = 0;
+        GameManager.SelectedBalloonNumber = 0;
 
         Loading_level();
     }
@@ -136,7 +136,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_2");
         UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
-        GameManager.SelectedGUNNumber = 1;
+        GameManager.SelectedBalloonNumber = 1;
         Loading_level();
     }
     public void Balloons_Selected_3()
@@ -144,29 +144,29 @@ public class PurcherBalloon : MonoBehaviour
 
         Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_3");
         UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
-        GameManager.SelectedGUNNumber = 2;
+        GameManager.SelectedBalloonNumber = 2;
         Loading_level();
     }
     public void Balloons_Selected_4()
     {
         Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_4");
         UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
-        GameManager.SelectedGUNNumber = 3;
+        GameManager.SelectedBalloonNumber = 3;
         Loading_level();
     }
     public void Balloons_Selected_5()
     {
         Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_5");
         UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
-        GameManager.SelectedGUNNumber = 4;
-        print("$$$$$$" + GameManager.SelectedGUNNumber);
+        GameManager.SelectedBalloonNumber = 4;
+        print("$$$$$$" + GameManager.SelectedBalloonNumber);
         Loading_level();
     }
     public void Balloons_Selected_6()
     {
         Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_6");
         UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
-        GameManager.SelectedGUNNumber = 5;
+        GameManager.SelectedBalloonNumber = 5;
        
         Loading_level();
     }
@@ -174,7 +174,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_7");
         UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
-        GameManager.SelectedGUNNumber = 6;
+        GameManager.SelectedBalloonNumber = 6;
       
         Loading_level();
     }
@@ -182,19 +182,19 @@ public class PurcherBalloon : MonoBehaviour
     {
         Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_8");
         UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
-        GameManager.SelectedGUNNumber = 7;
+        GameManager.SelectedBalloonNumber = 7;
         Loading_level();
     }
     public void Balloons_Selected_9()
     {
         Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_9");
         UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
-        GameManager.SelectedGUNNumber = 8;
+        GameManager.SelectedBalloonNumber = 8;
         Loading_level();
     }
     /// <summary>
     /// Loading a scene replaces this one, so only static fields such as
-    /// GameManager.SelectedGUNNumber carry the choice into play.
+    /// GameManager.SelectedBalloonNumber carry the choice into play.
     /// </summary>
     void Loading_level()
     {
