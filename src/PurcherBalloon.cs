@@ -134,61 +134,53 @@ public class PurcherBalloon : MonoBehaviour
     /// </summary>
     public void Balloons_Selected_2()
     {
-        Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_2");
-        UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_2");
         GameManager.SelectedBalloonNumber = 1;
         Loading_level();
     }
     public void Balloons_Selected_3()
     {
 
-        Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_3");
-        UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_3");
         GameManager.SelectedBalloonNumber = 2;
         Loading_level();
     }
     public void Balloons_Selected_4()
     {
-        Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_4");
-        UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_4");
         GameManager.SelectedBalloonNumber = 3;
         Loading_level();
     }
     public void Balloons_Selected_5()
     {
-        Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_5");
-        UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_5");
         GameManager.SelectedBalloonNumber = 4;
         print("$$$$$$" + GameManager.SelectedBalloonNumber);
         Loading_level();
     }
     public void Balloons_Selected_6()
     {
-        Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_6");
-        UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_6");
         GameManager.SelectedBalloonNumber = 5;
        
         Loading_level();
     }
     public void Balloons_Selected_7()
     {
-        Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_7");
-        UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_7");
         GameManager.SelectedBalloonNumber = 6;
       
         Loading_level();
     }
     public void Balloons_Selected_8()
     {
-        Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_8");
-        UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_8");
         GameManager.SelectedBalloonNumber = 7;
         Loading_level();
     }
     public void Balloons_Selected_9()
     {
-        Sprite blloonsSprite2 = Resources.Load<Sprite>("Balloons/Balloons_9");
-        UIDisplayBalloons.GetComponent<Image>().sprite = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_9");
         GameManager.SelectedBalloonNumber = 8;
         Loading_level();
     }
@@ -208,10 +200,9 @@ public class PurcherBalloon : MonoBehaviour
     public void Balloons2()
     {
         Balloons_bool_2 = true;
-        Sprite blloonsSprite2       = Resources.Load<Sprite>("Balloons/Balloons_2");
-        UIDisplayBalloons.GetComponent<Image>().sprite         = blloonsSprite2;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_2");
         // The price shown is the inspector value, e.g. a field of 300 shows "Unlock Coin 300".
-        selectedMSG.text                                       = "Unlock Coin " + video2_Balloons2;
+        selectedMSG.text = "Unlock Coin " + video2_Balloons2;
         Balloons_bool_3 = false;
         Balloons_bool_4 = false;
         Balloons_bool_5 = false;
@@ -225,9 +216,8 @@ public class PurcherBalloon : MonoBehaviour
     public void Balloons3()
     {
         Balloons_bool_3 = true;
-        Sprite blloonsSprite3       = Resources.Load<Sprite>("Balloons/Balloons_3");
-        UIDisplayBalloons.GetComponent<Image>().sprite         = blloonsSprite3;
-        selectedMSG.text                                       = "Unlock Coin " + video3_Balloons3;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_3");
+        selectedMSG.text = "Unlock Coin " + video3_Balloons3;
         Balloons_bool_2 = false;
         Balloons_bool_4 = false;
         Balloons_bool_5 = false;
@@ -242,8 +232,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         Balloons_bool_4 = true;
         selectedMSG.text = "Unlock Coin " + video4_Balloons4;
-        Sprite blloonsSprite4       = Resources.Load<Sprite>("Balloons/Balloons_4");
-        UIDisplayBalloons.GetComponent<Image>().sprite         = blloonsSprite4;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_4");
         Balloons_bool_2 = false;
         Balloons_bool_3 = false;
         Balloons_bool_5 = false;
@@ -257,8 +246,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         Balloons_bool_5 = true;
         selectedMSG.text = "Unlock Coin " + video5_Balloons5;
-        Sprite blloonsSprite5       = Resources.Load<Sprite>("Balloons/Balloons_5");
-        UIDisplayBalloons.GetComponent<Image>().sprite         = blloonsSprite5;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_5");
         Balloons_bool_2 = false;
         Balloons_bool_3 = false;
         Balloons_bool_4 = false;
@@ -271,8 +259,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         Balloons_bool_6 = true;
         selectedMSG.text = "Unlock Coin " + video6_Balloons6;
-        Sprite blloonsSprite6       = Resources.Load<Sprite>("Balloons/Balloons_6");
-        UIDisplayBalloons.GetComponent<Image>().sprite         = blloonsSprite6;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_6");
         Balloons_bool_2 = false;
         Balloons_bool_3 = false;
         Balloons_bool_4 = false;
@@ -285,8 +272,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         Balloons_bool_7 = true;
         selectedMSG.text = "Unlock Coin " + video7_Balloons7;
-        Sprite blloonsSprite7       = Resources.Load<Sprite>("Balloons/Balloons_7");
-        UIDisplayBalloons.GetComponent<Image>().sprite         = blloonsSprite7;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_7");
         Balloons_bool_2 = false;
         Balloons_bool_3 = false;
         Balloons_bool_4 = false;
@@ -299,8 +285,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         Balloons_bool_8 = true;
         selectedMSG.text = "Unlock Coin " + video8_Balloons8;
-        Sprite blloonsSprite8       = Resources.Load<Sprite>("Balloons/Balloons_8");
-        UIDisplayBalloons.GetComponent<Image>().sprite         = blloonsSprite8;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_8");
         Balloons_bool_2 = false;
         Balloons_bool_3 = false;
         Balloons_bool_4 = false;
@@ -313,8 +298,7 @@ public class PurcherBalloon : MonoBehaviour
     {
         Balloons_bool_9 = true;
         selectedMSG.text = "Unlock Coin " + video9_Balloons9;
-        Sprite blloonsSprite9       = Resources.Load<Sprite>("Balloons/Balloons_9");
-        UIDisplayBalloons.GetComponent<Image>().sprite         = blloonsSprite9;
+        UIDisplayBalloons.sprite = Resources.Load<Sprite>("Balloons/Balloons_9");
         Balloons_bool_2 = false;
         Balloons_bool_3 = false;
         Balloons_bool_4 = false;
@@ -340,11 +324,11 @@ public class PurcherBalloon : MonoBehaviour
                 print("***************GET COin*************");
                 int Balloons_Purcher2 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video2_Balloons2;
                 print("Total Coin Display" + Balloons_Purcher2);
-                // Coins are deducted and saved before Result_Knife records the unlock.
+                // Coins are deducted and saved before Unlock_Balloon records the unlock.
                 PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher2);
                 PlayerPrefs.Save();
 
-                Result_Knife();
+                Unlock_Balloon();
             }
             else
             {
@@ -364,7 +348,7 @@ public class PurcherBalloon : MonoBehaviour
                 PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher3);
                 PlayerPrefs.Save();
 
-                Result_Knife();
+                Unlock_Balloon();
             }
             else
             {
@@ -385,7 +369,7 @@ public class PurcherBalloon : MonoBehaviour
                 PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher4);
                 PlayerPrefs.Save();
 
-                Result_Knife();
+                Unlock_Balloon();
             }
             else
             {
@@ -406,7 +390,7 @@ public class PurcherBalloon : MonoBehaviour
                 PlayerPrefs.Save();
 
 
-                Result_Knife();
+                Unlock_Balloon();
             }
             else
             {
@@ -426,7 +410,7 @@ public class PurcherBalloon : MonoBehaviour
                 PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher6);
                 PlayerPrefs.Save();
 
-                Result_Knife();
+                Unlock_Balloon();
             }
             else
             {
@@ -441,12 +425,12 @@ public class PurcherBalloon : MonoBehaviour
             if (PlayerPrefs.GetInt(GameManager.TotalCoin) >= video7_Balloons7)
             {
                 print("***************GET COin*************");
-                int Balloons_Purcher6 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video7_Balloons7;
-                print("Total Coin Display" + Balloons_Purcher6);
-                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher6);
+                int Balloons_Purcher7 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video7_Balloons7;
+                print("Total Coin Display" + Balloons_Purcher7);
+                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher7);
                 PlayerPrefs.Save();
 
-                Result_Knife();
+                Unlock_Balloon();
             }
             else
             {
@@ -461,12 +445,12 @@ public class PurcherBalloon : MonoBehaviour
             if (PlayerPrefs.GetInt(GameManager.TotalCoin) >= video8_Balloons8)
             {
                 print("***************GET COin*************");
-                int Balloons_Purcher6 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video8_Balloons8;
-                print("Total Coin Display" + Balloons_Purcher6);
-                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher6);
+                int Balloons_Purcher8 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video8_Balloons8;
+                print("Total Coin Display" + Balloons_Purcher8);
+                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher8);
                 PlayerPrefs.Save();
 
-                Result_Knife();
+                Unlock_Balloon();
             }
             else
             {
@@ -481,12 +465,12 @@ public class PurcherBalloon : MonoBehaviour
             if (PlayerPrefs.GetInt(GameManager.TotalCoin) >= video9_Balloons9)
             {
                 print("***************GET COin*************");
-                int Balloons_Purcher6 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video9_Balloons9;
-                print("Total Coin Display" + Balloons_Purcher6);
-                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher6);
+                int Balloons_Purcher9 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video9_Balloons9;
+                print("Total Coin Display" + Balloons_Purcher9);
+                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher9);
                 PlayerPrefs.Save();
 
-                Result_Knife();
+                Unlock_Balloon();
             }
             else
             {
@@ -558,7 +542,7 @@ public class PurcherBalloon : MonoBehaviour
     /// Plays the unlock effects, then writes 0 to the previewed balloon's key so All_Check treats
     /// it as unlocked from then on.
     /// </summary>
-    void Result_Knife()
+    void Unlock_Balloon()
     {
 
         Instantiate(OrangeParticle, OrangeParticle.transform.position, OrangeParticle.transform.rotation);
