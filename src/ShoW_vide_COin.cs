@@ -63,8 +63,7 @@ public class ShoW_vide_COin : MonoBehaviour
 	void CoinPurches()
 	{
 		// Each finished video adds 500 coins. A skipped or failed one grants nothing.
-		int temp = (PlayerPrefs.GetInt (GameManager.TotalCoin))+(500);
-		PlayerPrefs.SetInt (GameManager.TotalCoin, temp);
+		PlayerPrefs.SetInt (GameManager.TotalCoin, PlayerPrefs.GetInt (GameManager.TotalCoin) + 500);
 		PlayerPrefs.Save ();
 		OnNoclick ();
 

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class UIGame : MonoBehaviour 
 {
 	public Text display_Last_score;
-	int temp;
+	int lastScore;
 	public GameObject NativADS;
 	// Use this for initialization
 	void Start () 
@@ -23,12 +23,12 @@ public class UIGame : MonoBehaviour
 			NativADS.SetActive (true);
 		}
 		// The score is captured once, so later frames cannot change the total shown.
-		temp = playerScripts.score;
+		lastScore = playerScripts.score;
 	}
 
 	void LateUpdate()
 	{
-		display_Last_score.text = "Score " + temp;
+		display_Last_score.text = "Score " + lastScore;
 	}
 	/// <summary>
 	/// These statics outlive scene loads, so they are zeroed before loading, or the next run would
