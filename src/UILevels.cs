@@ -137,9 +137,9 @@ public class UILevels : MonoBehaviour
         gameObject.transform.GetChild(11).gameObject.SetActive(true);
         print("twelv_Lvl");
 
-        StartCoroutine(thirty_Lvl());
+        StartCoroutine(Thirteen_Lvl());
     }
-    IEnumerator thirty_Lvl()
+    IEnumerator Thirteen_Lvl()
     {
         yield return new WaitForSeconds(15);
         playerScripts.LevelScore +=  1;
@@ -148,9 +148,9 @@ public class UILevels : MonoBehaviour
         gameObject.transform.GetChild(12).gameObject.SetActive(true);
         print("thirty_Lvl");
 
-        StartCoroutine(Forty_Lvl());
+        StartCoroutine(Fourteen_Lvl());
     }
-    IEnumerator Forty_Lvl()
+    IEnumerator Fourteen_Lvl()
     {
         yield return new WaitForSeconds(15);
         playerScripts.LevelScore +=  1;
@@ -158,9 +158,9 @@ public class UILevels : MonoBehaviour
         gameObject.transform.GetChild(13).gameObject.SetActive(true);
         print("Forty_Lvl");
 
-        StartCoroutine(Fifty_Lvl());
+        StartCoroutine(Fifteen_Lvl());
     }
-    IEnumerator Fifty_Lvl()
+    IEnumerator Fifteen_Lvl()
     {
         yield return new WaitForSeconds(15);
         playerScripts.LevelScore +=  1;
@@ -168,9 +168,9 @@ public class UILevels : MonoBehaviour
         gameObject.transform.GetChild(14).gameObject.SetActive(true);
         print("Fifty_Lvl");
 
-        StartCoroutine(sixty_Lvl());
+        StartCoroutine(Sixteen_Lvl());
     }
-    IEnumerator sixty_Lvl()
+    IEnumerator Sixteen_Lvl()
     {
         yield return new WaitForSeconds(15);
         playerScripts.LevelScore +=  1;
@@ -178,9 +178,9 @@ public class UILevels : MonoBehaviour
         gameObject.transform.GetChild(15).gameObject.SetActive(true);
         print("sixty_Lvl");
 
-        StartCoroutine(seventy_Lvl());
+        StartCoroutine(Seventeen_Lvl());
     }
-    IEnumerator seventy_Lvl()
+    IEnumerator Seventeen_Lvl()
     {
         // This is the last step and starts no further coroutine. It ends at 265 s with child 16
         // shown and LevelScore at 17 when starting from 0.
