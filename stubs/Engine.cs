@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, not Unity itself: the members the game's scripts call, plus the
 // few that the host (example/, tests/) needs to build scenes and step frames. It runs them as Unity
-// does where a job depends on it; nothing is drawn. Static fields are not readonly, so a test can
+// does where the game depends on it; nothing is drawn. Static fields are not readonly, so a test can
 // start a fresh run.
 using System;
 using System.Collections;

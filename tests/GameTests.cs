@@ -8,10 +8,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test for each of the game's jobs, then the rules they rest on. Each launch is a fresh run
+/// One test for each thing the game does, then the rules those rest on. Each launch is a fresh run
 /// of the example as a new process would start it, with the test's own prefs file.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     /// <summary>The static fields of the game, the example and the stand-in as a new process has them.</summary>
     static readonly (FieldInfo field, object value)[] fresh = new[] { typeof(MEnu), typeof(Game), typeof(Engine) }
@@ -211,7 +211,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Rule_a_price_above_the_coins_buys_nothing_and_the_rising_text_floats_up_and_fades_as_set_up()
+    public void a_price_above_the_coins_buys_nothing_and_the_rising_text_floats_up_and_fades_as_set_up()
     {
         Launch();
         Play("tap balloon_Choice", "tap ShowRewardedAd", "tap Balloons3", "tap video_Check");
@@ -229,7 +229,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Rule_the_reward_panel_offline_shows_the_loading_message_and_returns_without_coins()
+    public void the_reward_panel_offline_shows_the_loading_message_and_returns_without_coins()
     {
         Launch();
         var waiting = Play("network off", "tap ON_ClickRewarde", "wait 2.1");
@@ -240,7 +240,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Rule_a_game_over_pays_once_restart_starts_fresh_and_game_over_ads_alternate()
+    public void a_game_over_pays_once_restart_starts_fresh_and_game_over_ads_alternate()
     {
         Launch();
         var first = Play("tap OnClickPlay", "wait 21");
