@@ -324,11 +324,11 @@ public class PurcherBalloon : MonoBehaviour
                 print("***************GET COin*************");
                 int Balloons_Purcher2 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video2_Balloons2;
                 print("Total Coin Display" + Balloons_Purcher2);
-                // Coins are deducted and saved before Unlock_Balloon records the unlock.
+                // Coins are deducted and saved before Result_Knife records the unlock.
                 PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher2);
                 PlayerPrefs.Save();
 
-                Unlock_Balloon();
+                Result_Knife();
             }
             else
             {
@@ -348,7 +348,7 @@ public class PurcherBalloon : MonoBehaviour
                 PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher3);
                 PlayerPrefs.Save();
 
-                Unlock_Balloon();
+                Result_Knife();
             }
             else
             {
@@ -369,7 +369,7 @@ public class PurcherBalloon : MonoBehaviour
                 PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher4);
                 PlayerPrefs.Save();
 
-                Unlock_Balloon();
+                Result_Knife();
             }
             else
             {
@@ -390,7 +390,7 @@ public class PurcherBalloon : MonoBehaviour
                 PlayerPrefs.Save();
 
 
-                Unlock_Balloon();
+                Result_Knife();
             }
             else
             {
@@ -410,7 +410,7 @@ public class PurcherBalloon : MonoBehaviour
                 PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher6);
                 PlayerPrefs.Save();
 
-                Unlock_Balloon();
+                Result_Knife();
             }
             else
             {
@@ -425,12 +425,12 @@ public class PurcherBalloon : MonoBehaviour
             if (PlayerPrefs.GetInt(GameManager.TotalCoin) >= video7_Balloons7)
             {
                 print("***************GET COin*************");
-                int Balloons_Purcher7 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video7_Balloons7;
-                print("Total Coin Display" + Balloons_Purcher7);
-                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher7);
+                int Balloons_Purcher6 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video7_Balloons7;
+                print("Total Coin Display" + Balloons_Purcher6);
+                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher6);
                 PlayerPrefs.Save();
 
-                Unlock_Balloon();
+                Result_Knife();
             }
             else
             {
@@ -445,12 +445,12 @@ public class PurcherBalloon : MonoBehaviour
             if (PlayerPrefs.GetInt(GameManager.TotalCoin) >= video8_Balloons8)
             {
                 print("***************GET COin*************");
-                int Balloons_Purcher8 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video8_Balloons8;
-                print("Total Coin Display" + Balloons_Purcher8);
-                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher8);
+                int Balloons_Purcher6 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video8_Balloons8;
+                print("Total Coin Display" + Balloons_Purcher6);
+                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher6);
                 PlayerPrefs.Save();
 
-                Unlock_Balloon();
+                Result_Knife();
             }
             else
             {
@@ -465,12 +465,12 @@ public class PurcherBalloon : MonoBehaviour
             if (PlayerPrefs.GetInt(GameManager.TotalCoin) >= video9_Balloons9)
             {
                 print("***************GET COin*************");
-                int Balloons_Purcher9 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video9_Balloons9;
-                print("Total Coin Display" + Balloons_Purcher9);
-                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher9);
+                int Balloons_Purcher6 = PlayerPrefs.GetInt(GameManager.TotalCoin) - video9_Balloons9;
+                print("Total Coin Display" + Balloons_Purcher6);
+                PlayerPrefs.SetInt(GameManager.TotalCoin, Balloons_Purcher6);
                 PlayerPrefs.Save();
 
-                Unlock_Balloon();
+                Result_Knife();
             }
             else
             {
@@ -542,7 +542,7 @@ public class PurcherBalloon : MonoBehaviour
     /// Plays the unlock effects, then writes 0 to the previewed balloon's key so All_Check treats
     /// it as unlocked from then on.
     /// </summary>
-    void Unlock_Balloon()
+    void Result_Knife()
     {
 
         Instantiate(OrangeParticle, OrangeParticle.transform.position, OrangeParticle.transform.rotation);
