@@ -211,7 +211,7 @@ public class GameTests
     }
 
     [Fact]
-    public void a_price_above_the_coins_buys_nothing_and_the_rising_text_floats_up_and_fades_as_set_up()
+    public void A_price_above_the_coins_buys_nothing_and_the_rising_text_floats_up_and_fades_as_set_up()
     {
         Launch();
         Play("tap balloon_Choice", "tap ShowRewardedAd", "tap Balloons3", "tap video_Check");
@@ -229,7 +229,7 @@ public class GameTests
     }
 
     [Fact]
-    public void the_reward_panel_offline_shows_the_loading_message_and_returns_without_coins()
+    public void The_reward_panel_offline_shows_the_loading_message_and_returns_without_coins()
     {
         Launch();
         var waiting = Play("network off", "tap ON_ClickRewarde", "wait 2.1");
@@ -240,7 +240,7 @@ public class GameTests
     }
 
     [Fact]
-    public void a_game_over_pays_once_restart_starts_fresh_and_game_over_ads_alternate()
+    public void A_game_over_pays_once_restart_starts_fresh_and_game_over_ads_alternate()
     {
         Launch();
         var first = Play("tap OnClickPlay", "wait 21");
